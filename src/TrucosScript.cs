@@ -14,9 +14,9 @@ public class TrucosScript : MonoBehaviour
         // GetKeyDown is true only on the frame T is pressed, so holding Shift+T grants once.
         if (Input.GetKey(KeyCode.LeftShift) && Input.GetKeyDown (KeyCode.T))
         {
-            GUI_Info.IslandFood += 1000;
-            GUI_Info.IslandRock += 1000;
-            GUI_Info.IslandWood += 1000;
+            PlayerBehaviour.Food += 1000;
+            PlayerBehaviour.Stone += 1000;
+            PlayerBehaviour.Wood += 1000;
         }
         
     }
