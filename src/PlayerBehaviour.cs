@@ -50,6 +50,8 @@ public class PlayerBehaviour : MonoBehaviour {
     {
         // This overrides any MaxBag value set in the inspector.
         MaxBag = 300;
+        Life = 100;
+        Hunger = 100;
         Control = GetComponent<CharacterController>();
         m_Agent = GetComponent<NavMeshAgent>();
     }
@@ -94,6 +96,7 @@ public class PlayerBehaviour : MonoBehaviour {
             else
             {
                 Life--;
+                GUI_Info.ChangeLife(-1);
             }
             contador = 0;
         }
@@ -237,8 +240,8 @@ public class PlayerBehaviour : MonoBehaviour {
                     print("Atacar");
                     AttackZone.SetActive(true);
                     ContadorAtacar = 0;
+                    Invoke("StopAttack", .1f);
                 }
-                Invoke("StopAttack", .1f);
             }
         }
     }
@@ -259,7 +262,7 @@ public class PlayerBehaviour : MonoBehaviour {
         {
             print("Estoy comiendo");
             // Food from the backpack is eaten before food from storage. Each bite gives 20 hunger,
-            // and once hunger reaches the cap of 100 the bite gives 20 life instead, with life
+            // and once hunger reaches the cap of 100 the bite gives 20 life as well, with life
             // also capped at 100.
             if(BagFood>0)
             {
@@ -272,12 +275,12 @@ public class PlayerBehaviour : MonoBehaviour {
                     print("Me cura la vida");
                     Hunger = 100;
                     Life += 20;
-                    GUI_Info.ChangeBPFood(-1);
+                    GUI_Info.ChangeLife(20);
                     if (Life>100)
                     {
                         print("Pierdo comida por tonto");
+                        GUI_Info.ChangeLife(100 - Life);
                         Life = 100;
-                        GUI_Info.ChangeBPFood(-1);
                     }
                 }
             }
@@ -286,18 +289,17 @@ public class PlayerBehaviour : MonoBehaviour {
                 print("Comida del almacen");
                 Food--;
                 Hunger += 20;
-                GUI_Info.ChangeBPFood(-1);
-                if (Hunger > 100)
+                if (Hunger >= 100)
                 {
                     print("Me cura la vida");
                     Hunger = 100;
                     Life += 20;
-                    GUI_Info.ChangeBPFood(-1);
+                    GUI_Info.ChangeLife(20);
                     if (Life>100)
                     {
                         print("Pierdo comida por tonto");
+                        GUI_Info.ChangeLife(100 - Life);
                         Life = 100;
-                        GUI_Info.ChangeBPFood(-1);
                     }
                 }
             }
