@@ -54,7 +54,7 @@ public class Game
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         camera.transform.position = new Vector3(0, 20, 0);
         camera.AddComponent<Camera>();
-        Run(0, new KeyCode[0]);
+        Run(0);
     }
 
     static GameObject Thing(string name, string tag, float x, float z)
@@ -82,29 +82,29 @@ public class Game
         var command = words.FirstOrDefault()?.ToLowerInvariant();
         if (command == "wait" && words.Length == 2 && numbered)
         {
-            Run(number, new KeyCode[0]);
+            Run(number);
         }
         else if (command == "click" && words.Length == 3 && numbered && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out x))
         {
             Input.mousePosition = new Vector3(x, number, 0);
-            Run(0, new KeyCode[0], click: true);
+            Run(0, click: true);
         }
         else if (command == "scroll" && words.Length == 1)
         {
-            Run(0, new KeyCode[0], scroll: 0.1f);
+            Run(0, scroll: 0.1f);
         }
         else if ((command == "touch" || command == "leave") && words.Length == 2)
         {
             var thing = Scene.Objects.FirstOrDefault(o => o.activeSelf && o.tag == words[1]);
             if (thing == null) return false;
             Player.SendMessage(command == "touch" ? "OnTriggerEnter" : "OnTriggerExit", thing.GetComponent<Collider>());
-            Run(0, new KeyCode[0]);
+            Run(0);
         }
         else if (command == "go" && words.Length == 2 && numbered && number >= 0 && number < Tp.TPList.Count)
         {
             // The map menu's buttons can only be pressed while the menu shows.
             if (MapMenu.activeSelf) Tp.WhereToGoTp((int)number);
-            Run(0, new KeyCode[0]);
+            Run(0);
         }
         else
         {
@@ -121,11 +121,11 @@ public class Game
     }
 
     /// <summary>Holds the keys for the given seconds (one frame at least), then lets them go.</summary>
-    void Run(float seconds, KeyCode[] keys, bool click = false, float scroll = 0)
+    void Run(float seconds, KeyCode[] keys = null, bool click = false, float scroll = 0)
     {
         for (int i = 0; i < Math.Max(1, (int)Math.Round(seconds / Step)); i++)
         {
-            Input.Set(keys, click && i == 0, i == 0 ? scroll : 0);
+            Input.Set(keys ?? new KeyCode[0], click && i == 0, i == 0 ? scroll : 0);
             Scene.Frame(Step);
         }
         Input.Set(new KeyCode[0]);
