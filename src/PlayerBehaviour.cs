@@ -367,10 +367,12 @@ public class PlayerBehaviour : MonoBehaviour {
         else if (other.tag == "Tree")
         {
             OnTree = false;
+            Tree = null;
         }
         else if (other.tag == "Rock")
         {
             OnRock = false;
+            Rock = null;
         }
     }
 }

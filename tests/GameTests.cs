@@ -77,6 +77,7 @@ public class GameTests
     {
         var game = Fresh();
         var target = Scene.Objects.First(o => o.tag == tag);
+        Play(game, "touch " + tag, "leave " + tag, tool, "Space", "Space", "Space", "Space");
         Play(game, "touch " + tag, tool, "Space", "Space", "Space");
         Assert.True(target.activeSelf);
         Play(game, "Space");
