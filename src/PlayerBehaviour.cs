@@ -147,11 +147,11 @@ public class PlayerBehaviour : MonoBehaviour {
         {
             WerponNumber = 1;
             GUI_Info.ChangeTool(0);
-            int num = WerponNumber - 1;
-            WeaponsAndTools[num].SetActive(true);
+            int index = WerponNumber - 1;
+            WeaponsAndTools[index].SetActive(true);
             for (int i = 0; i < WeaponsAndTools.Count; i++)
             {
-                if (i != num)
+                if (i != index)
                 {
                     WeaponsAndTools[i].SetActive(false);
                 }
@@ -162,11 +162,11 @@ public class PlayerBehaviour : MonoBehaviour {
             WerponNumber = 2;
             GUI_Info.ChangeTool(1);
 
-            int num = WerponNumber - 1;
-            WeaponsAndTools[num].SetActive(true);
+            int index = WerponNumber - 1;
+            WeaponsAndTools[index].SetActive(true);
             for (int i = 0; i < WeaponsAndTools.Count; i++)
             {
-                if (i != num)
+                if (i != index)
                 {
                     WeaponsAndTools[i].SetActive(false);
                 }
@@ -177,11 +177,11 @@ public class PlayerBehaviour : MonoBehaviour {
             WerponNumber = 3;
             GUI_Info.ChangeTool(2);
           
-            int num = WerponNumber - 1;
-            WeaponsAndTools[num].SetActive(true);
+            int index = WerponNumber - 1;
+            WeaponsAndTools[index].SetActive(true);
             for (int i = 0; i < WeaponsAndTools.Count; i++)
             {
-                if (i != num)
+                if (i != index)
                 {
                     WeaponsAndTools[i].SetActive(false);
                 }
@@ -192,11 +192,11 @@ public class PlayerBehaviour : MonoBehaviour {
             WerponNumber = 4;
             GUI_Info.ChangeTool(3);
             
-            int num = WerponNumber - 1;
-            WeaponsAndTools[num].SetActive(true);
+            int index = WerponNumber - 1;
+            WeaponsAndTools[index].SetActive(true);
             for (int i = 0; i < WeaponsAndTools.Count; i++)
             {
-                if (i != num)
+                if (i != index)
                 {
                     WeaponsAndTools[i].SetActive(false);
                 }
@@ -214,11 +214,11 @@ public class PlayerBehaviour : MonoBehaviour {
                 WerponNumber = 1;
             }
             GUI_Info.ChangeTool(WerponNumber - 1);
-            int num = WerponNumber - 1;
-            WeaponsAndTools[num].SetActive(true);
+            int index = WerponNumber - 1;
+            WeaponsAndTools[index].SetActive(true);
             for (int i = 0; i < WeaponsAndTools.Count; i++)
             {
-                if (i != num)
+                if (i != index)
                 {
                     WeaponsAndTools[i].SetActive(false);
                 }
